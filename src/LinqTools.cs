@@ -1,0 +1,10 @@
+namespace LinqTools
+{
+    public static class ArrayTools
+    {
+        public static int Count<T>(this T[] items)
+        {
+            return items.Length;
+        }
+    }
+}
