@@ -77,9 +77,9 @@ public class GameUI : MonoBehaviour {
 
     public void EndGame()
     {
-        // The results show only when kills exactly equal the target. FixedUpdate calls this check
+        // The results show once, when kills reach the target. FixedUpdate calls this check
         // on every physics step.
-        if (game.Killed == targetToKill)
+        if (game.Killed >= targetToKill && !EndGamePanel.activeSelf)
         {
             EndGamePanel.SetActive(true);
             // The key carries the difficulty, so difficulty 2 stores "isLvCleared2".
@@ -93,7 +93,7 @@ public class GameUI : MonoBehaviour {
             // Bonus is one coin per kill: score 120 with 8 kills gives 128.
             int totalScore = game.Score+game.Killed;
             EndCoinsEarned.text = "Your Coins Earned : "+totalScore.ToString();
-            PlayerPrefs.SetInt("totalCoins", PlayerPrefs.GetInt("totalCoins")+game.Score);
+            PlayerPrefs.SetInt("totalCoins", PlayerPrefs.GetInt("totalCoins")+totalScore);
 
             GameObject.Find("PlayAgain").SetActive(false);
         }

@@ -52,10 +52,7 @@ namespace UnityEngine
         public void SendMessage(string method)
         {
             foreach (Component c in parts.ToArray())
-            {
-                try { c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(c, null); }
-                catch (TargetInvocationException e) { Debug.Log(e.InnerException.Message); }
-            }
+                c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(c, null);
         }
     }
 

@@ -19,11 +19,12 @@ public class LevelTests
     [Fact]
     public void LevelClearsAtExactlyTheTarget()
     {
+        PlayerPrefs.SetInt("totalCoins", 0);
         Build(2, 2);
         Assert.DoesNotContain("EndGame", Run("AddScore 10"));
         string cleared = Run("AddScore 20");
         Assert.Contains("2/2 | Your Coins Earned : 30 | Bonus Coins : 2 | Your Coins Earned : 32 | active: GamePlayManager EndGamePanel Icon1 RelaodingProgress F16_Fighter Camera1 |", cleared);
-        Assert.EndsWith("totalCoins 30 | isLvCleared2 1", cleared);
+        Assert.Matches("CriticalAlert .* totalCoins 32 \\| isLvCleared2 1$", Run("HP 39"));
     }
 
     [Fact]
@@ -68,7 +69,10 @@ public class LevelTests
         Assert.Matches("Manager PausePanel .* timeScale 0 ", Run("pauseButton"));
         Assert.Matches("Manager Icon1 .* timeScale 1 ", Run("resumeButton"));
         Build(1, 1);
+        Run("pauseButton");
         Run("AddScore 0");
+        Run("AddScore 0");
+        Run("resumeButton");
         Assert.Matches("EndGamePanel Icon1 .* timeScale 1 ", Run("pauseButton"));
     }
 
