@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using LinqTools;
+using System.Linq;
 
 public class GameUI : MonoBehaviour {
 
